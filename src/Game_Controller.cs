@@ -43,11 +43,11 @@ public class Game_Controller : MonoBehaviour {
 
     public void Restart_Level()
     {
+        // Time scale is reset after a pause, because loading a scene does not restore it.
+        Resume_Game();
         // Counts the restart toward the ad threshold before loading.
         Game_Manager.Instance.SceneReloaded();
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
-        // Time scale is reset after a pause, because loading a scene does not restore it.
-        Resume_Game();
     }
 
     public void Load_Level(int sceneID)
