@@ -20,8 +20,8 @@ public static class Scenes {
         Btn("Btn_Close_Intro", manager.introCanvas);
         manager.fullVersionHud = Obj("Full_Version_Hud", gm, false);
         var ads = manager.fullVersionHud.AddComponent<Full_Version_Ads>();
-        ads.ptbr = Obj("PTBR", manager.fullVersionHud);
-        ads.english = Obj("English", manager.fullVersionHud);
+        ads.ptbr = Obj("PTBR", manager.fullVersionHud, false);
+        ads.english = Obj("English", manager.fullVersionHud, false);
         Btn("Btn_Close_Ads", manager.fullVersionHud);
 
         var mode = Obj("Mode_Canvas").AddComponent<Game_Mode_Script>();
