@@ -69,7 +69,7 @@ public static class Program {
         method.Invoke(on, method.GetParameters().Select((p, i) => Convert.ChangeType(w[4 + i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray());
     }
 
-    static GameObject Find(string name) => Unity_Host.objects.FirstOrDefault(g => g.name == name) ?? throw new Exception("no object " + name);
+    public static GameObject Find(string name) => Unity_Host.objects.FirstOrDefault(g => g.name == name) ?? throw new Exception("no object " + name);
 
     static void Show(GameObject g, string indent)
     {

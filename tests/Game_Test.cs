@@ -39,7 +39,7 @@ public abstract class Game_Test {
         Run("wait 1");
     }
 
-    protected static GameObject Obj(string name) => Unity_Host.objects.First(g => g.name == name);
+    protected static GameObject Obj(string name) => Program.Find(name);
     protected static bool Shown(string name) => Obj(name).activeInHierarchy;
     protected static string Text(string name) => Obj(name).GetComponent<Text>().text;
     protected static object Pref(string key) => Unity_Host.prefs.TryGetValue(key, out var v) ? v : null;
