@@ -16,7 +16,7 @@ public static class Scenes {
         var manager = gm.AddComponent<Game_Manager>();
         gm.AddComponent<AdManager_Script>();
         manager.maxReloaded = 3;
-        manager.introCanvas = Obj("Intro_Canvas", gm, false);
+        manager.introCanvas = Obj("Intro_Canvas", null, false);
         Btn("Btn_Close_Intro", manager.introCanvas);
         manager.fullVersionHud = Obj("Full_Version_Hud", gm, false);
         var ads = manager.fullVersionHud.AddComponent<Full_Version_Ads>();

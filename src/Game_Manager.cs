@@ -14,7 +14,7 @@ public class Game_Manager : MonoBehaviour {
     private AdManager_Script adScript;
 
     public GameObject introCanvas;
-    public int introCount;
+    public static int introCount;
 
 
     public static Game_Manager Instance { get; private set; }
@@ -24,8 +24,7 @@ public class Game_Manager : MonoBehaviour {
 
     private void Awake()
     {
-        // introCount is a per-instance field, so every new Game_Manager object shows the intro
-        // canvas, even a duplicate about to be destroyed.
+        // introCount is static, so the intro canvas shows once a run, not again on each scene reload.
         if(introCount == 0)
         {
 

@@ -15,6 +15,7 @@ public abstract class Game_Test {
     {
         Unity_Host.Reset();
         PlayerPrefs.DeleteAll();
+        Game_Manager.introCount = 0;
     }
 
     protected const string Restart = "click Btn_Restart Main_Camera Restart_Level";

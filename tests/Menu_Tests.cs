@@ -75,12 +75,13 @@ public class Menu_Tests : Game_Test {
         var ads = manager.GetComponent<AdManager_Script>();
         Assert.True(Shown("Intro_Canvas"));
         Assert.Equal("Show_Banner", ads.requests.Last());
-        Run("click Btn_E1M1 Main_Camera Load_Level 1");
+        Run("click Btn_Close_Intro Intro_Canvas SetActive false", "click Btn_E1M1 Main_Camera Load_Level 1");
         Assert.Equal("Hide_Banner", ads.requests.Last());
         Run("click Btn_Menu Main_Camera Load_Level 0");
         Assert.Same(manager, Game_Manager.Instance);
         Assert.Single(Unity_Host.objects, g => g.name == "Game_Manager");
         Assert.Equal("Show_Banner", ads.requests.Last());
+        Assert.False(Shown("Intro_Canvas"));
     }
 
     [Fact]
